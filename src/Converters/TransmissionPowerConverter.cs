@@ -1,0 +1,26 @@
+using System;
+using System.Globalization;
+using Brarenix.Mobile.Core.L10N;
+using Xamarin.Forms;
+
+namespace Brarenix.Mobile.BTReader.Converters
+{
+	public class TransmissionPowerConverter : IValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			var localization = LocalizationManager.Instance;
+
+			// The value must be a boxed byte, or the cast throws.
+			var txPower =(byte)value;
+			// This is byte arithmetic, so 30 gives "13", but values under 17 wrap: 16 gives "255".
+			txPower -= 17;
+			return $"{txPower}";
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}
