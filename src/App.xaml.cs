@@ -87,7 +87,7 @@ namespace Brarenix.Mobile.BTReader
         /// </summary>
         protected override void OnSleep()
         {
-            (Current.MainPage as NavigationPage)?.PopToRootAsync();
+            ((Current.MainPage as MasterDetailPage)?.Detail as NavigationPage)?.PopToRootAsync();
             DependencyService.Get<IBleService>().Stop();
             this.TrackDeviceInfo(AnalyticsKeys.App.Sleep);
         }

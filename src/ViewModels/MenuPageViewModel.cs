@@ -2,7 +2,7 @@ using Brarenix.Mobile.Core.Helpers;
 using Brarenix.Mobile.Core.L10N;
 using Brarenix.Mobile.Core.Model;
 using Brarenix.Mobile.Core.Services;
-using Brarenix.Mobile.BTReader.Resources.Strings;
+using Brarenix.Mobile.BTReader.Resources;
 using Brarenix.Mobile.BTReader.Views;
 using System;
 using System.Windows.Input;
@@ -55,9 +55,9 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 
 			MenuItems = new ObservableCollection<MainPageMenuItem>(new[]
 			{
-				new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.Strings.AppResources.Info),     typeof(InfoPage)),           	
-                new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.Strings.AppResources.Settings), typeof(SettingsPage)),        	
-                new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.Strings.AppResources.About),    typeof(AboutPage)),
+				new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.Info),     typeof(InfoPage)),           	
+                new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.Settings), typeof(SettingsPage)),        	
+                new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.About),    typeof(AboutPage)),
 			});
 
 			// Menu titles are resource keys, so every item refreshes its text when the language

@@ -13,7 +13,7 @@ using Brarenix.Mobile.Core.Bluetooth.Commands;
 using Brarenix.Mobile.Core.Logging;
 using Brarenix.Mobile.Core.Services;
 using Brarenix.Mobile.Core.L10N;
-using Brarenix.Mobile.BTReader.Resources.Strings;
+using Brarenix.Mobile.BTReader.Resources;
 
 namespace Brarenix.Mobile.BTReader.ViewModels
 {
