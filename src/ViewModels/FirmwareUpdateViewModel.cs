@@ -153,9 +153,9 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                     CanUpdateFirmware = false;
                     IsReadyForNextRequest = true;
 
-                    // Integer division, then one more. For example, 5000 bytes gives 5000 / 2048 =
-                    // 2, plus 1 = 3 fragments of 2048, 2048 and 904 bytes.
-                    decimal fragmentsCount = FirmwareFile.DataArray.Length / 2048 + 1;
+                    // Rounded up. For example, 5000 bytes give 3 fragments of 2048, 2048 and 904
+                    // bytes, and 4096 bytes give 2.
+                    decimal fragmentsCount = (FirmwareFile.DataArray.Length + 2047) / 2048;
                     Logger.Debug($"Starting firmware update, Name:{FirmwareFile.FileName}, maxFragmentSize:{2048}, totalFragments:{fragmentsCount}");
 
                     UpdateCancellation = new CancellationTokenSource();
