@@ -44,7 +44,7 @@ namespace Brarenix.Mobile.BTReader.Tests
 
         public DebugBleService Ble => (DebugBleService)DependencyService.Get<IBleService>();
 
-        public INavigation Navigation => ((MasterDetailPage)Application.Current.MainPage).Detail.Navigation;
+        public INavigation Navigation => ((FlyoutPage)Application.Current.MainPage).Detail.Navigation;
 
         public static string Text(string key) => LocalizationManager.Instance.ResourceLocalizer[key];
 
