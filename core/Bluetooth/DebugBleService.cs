@@ -175,7 +175,7 @@ namespace Brarenix.Mobile.Core.Bluetooth
                     : null;
                 if (reader == null)
                 {
-                    Logger.Debug($"No reader answers at {device.Address} - {command.ToMessage()}");
+                    Logger.Debug($"No reader answers at {device.Address} - {command}");
                     return;
                 }
 
@@ -183,7 +183,7 @@ namespace Brarenix.Mobile.Core.Bluetooth
                 var isRequest = command.MessageType == BleMessageTypes.ReaderSettings
                     || command.MessageType == BleMessageTypes.Configuration;
                 sent = isRequest
-                    ? command.ToMessage()
+                    ? command
                     : new BleProtocolMessage(BleMessageTypes.Acknowledgement, new[] { command.MessageType });
             }
 
@@ -263,7 +263,7 @@ namespace Brarenix.Mobile.Core.Bluetooth
                     return null;
 
                 default:
-                    Logger.Debug($"Reader {reader.Address} ignores {command.ToMessage()}");
+                    Logger.Debug($"Reader {reader.Address} ignores {command}");
                     return null;
             }
         }
