@@ -121,7 +121,7 @@ namespace Brarenix.Mobile.BTReader.Tests
         }
 
         [Fact]
-        public void FirmwareUpdate_StopsWhenCancelled()
+        public void FirmwareUpdate_StopsWhenCancelledOrLeft()
         {
             using var phone = new PhoneSession();
             var (reader, vm, _) = JobTests.OpenFirmwareUpdate(phone, 20 * 2048);
@@ -138,6 +138,13 @@ namespace Brarenix.Mobile.BTReader.Tests
             Assert.Equal(received, reader.Firmware.Count);
             Assert.True(vm.CanUpdateFirmware);
             Assert.DoesNotContain(Text("FirmwareUpdated"), phone.Output);
+
+            vm.UpdateFirmwareReaderCommand.Execute(null);
+            phone.Wait(1.5);
+            phone.Do("back");
+            received = reader.Firmware.Count;
+            phone.Wait(1.5);
+            Assert.Equal(received, reader.Firmware.Count);
         }
 
         [Fact]
