@@ -3,7 +3,6 @@ namespace Brarenix.Mobile.BTReader.Host
 {
     using System;
     using System.IO;
-    using System.Net.Http;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Text;
@@ -17,8 +16,6 @@ namespace Brarenix.Mobile.BTReader.Host
     /// </summary>
     public class ConsolePlatformServices : IPlatformServices
     {
-        private static readonly HttpClient Http = new HttpClient();
-
         private readonly MainThreadQueue queue;
 
         /// <summary>
@@ -123,11 +120,11 @@ namespace Brarenix.Mobile.BTReader.Host
         }
 
         /// <summary>
-        /// Downloads the resource.
+        /// The host shows no images, so it downloads none.
         /// </summary>
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken)
         {
-            return Http.GetStreamAsync(uri, cancellationToken);
+            throw new NotSupportedException("The console host loads no images.");
         }
 
         /// <summary>
