@@ -72,15 +72,15 @@ namespace Brarenix.Mobile.BTReader.Tests
         public void Scan_ListsReadersByStrengthAndBluetoothOffShowsItsNotice()
         {
             using var phone = new PhoneSession();
-            var rows = phone.Screen.Split('\n').Where(line => line.Contains("row:")).ToList();
-            Assert.Equal(3, rows.Count);
+            var rows = phone.Rows;
+            Assert.Equal(3, rows.Length);
             Assert.Contains("Main Door | Signal strength | (ic_ble_signal_good)", rows[0]);
             Assert.Contains("Warehouse | Signal strength | (ic_ble_signal_poor)", rows[2]);
 
             phone.Ble.Readers[1].Rssi = -40;
             phone.Wait(5.5);
-            rows = phone.Screen.Split('\n').Where(line => line.Contains("row:")).ToList();
-            Assert.Equal(3, rows.Count);
+            rows = phone.Rows;
+            Assert.Equal(3, rows.Length);
             Assert.Contains("Warehouse | Signal strength | (ic_ble_signal_good)", rows[0]);
 
             phone.Do("bt off");

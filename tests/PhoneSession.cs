@@ -40,6 +40,8 @@ namespace Brarenix.Mobile.BTReader.Tests
 
         public string Screen => this.Phone.Screen();
 
+        public string[] Rows => this.Screen.Split('\n').Where(line => line.Contains("row:")).ToArray();
+
         public Page Page => this.Phone.CurrentPage;
 
         public DebugBleService Ble => (DebugBleService)DependencyService.Get<IBleService>();

@@ -178,7 +178,7 @@ namespace Brarenix.Mobile.BTReader.Tests
             Assert.Contains("row: Warehouse", phone.Screen);
             phone.Wait(10);
 
-            var rows = phone.Screen.Split('\n').Where(line => line.Contains("row:")).ToList();
+            var rows = phone.Rows;
             Assert.Single(rows);
             Assert.Contains("Main Door", rows[0]);
         }
