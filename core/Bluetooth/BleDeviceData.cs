@@ -40,7 +40,7 @@ namespace Brarenix.Mobile.Core.Bluetooth
         /// </summary>
         public BleDeviceData(string address)
         {
-            Address = address ?? throw new ArgumentNullException(nameof(address));
+            Address = address;
         }
 
         #endregion Constructor
@@ -62,8 +62,7 @@ namespace Brarenix.Mobile.Core.Bluetooth
         /// </summary>
         public void Execute()
         {
-            var bleService = DependencyService.Get<IBleService>()
-                ?? throw new InvalidOperationException($"No {nameof(IBleService)} is registered.");
+            var bleService = DependencyService.Get<IBleService>();
             while (BleCommandHelper.TryDequeueCommandForDevice(Address, out var command))
             {
                 bleService.Send(this, command);
@@ -79,11 +78,6 @@ namespace Brarenix.Mobile.Core.Bluetooth
         /// </summary>
         public int CompareTo(BleDeviceData other)
         {
-            if (other == null)
-            {
-                return -1;
-            }
-
             var result = other.RSSI.CompareTo(RSSI);
             if (result == 0)
             {

@@ -16,10 +16,6 @@ namespace Brarenix.Mobile.Core.Bluetooth.Commands
         /// </summary>
         public static void EnqueuCommandForDevice(string address, BleCommand command)
         {
-            if (command == null)
-            {
-                throw new ArgumentNullException(nameof(command));
-            }
             Queues.GetOrAdd(address, _ => new ConcurrentQueue<BleCommand>()).Enqueue(command);
         }
 
