@@ -46,16 +46,16 @@ namespace Brarenix.Mobile.BTReader.Tests
             using (var phone = new PhoneSession(acceptEula: false, preferences: preferences))
             {
                 Assert.Contains(Text("MustAcceptEULA"), phone.Screen);
-                phone.Wait(1.5);
+                phone.WaitFor(() => phone.Page is EULAPage);
                 Assert.IsType<EULAPage>(phone.Page);
                 Assert.Contains($"[2] button: {Text("Agree")} (disabled)", phone.Screen);
                 phone.Do("tap 3");
                 Assert.Equal(EULATerms.Rejcted, AppSettings.EULA.TermsAccepted);
-                phone.Wait(1.5);
+                phone.WaitFor(() => phone.Page is MainPageDetail);
                 Assert.IsType<MainPageDetail>(phone.Page);
 
                 phone.Do("tap 1");
-                phone.Wait(1.5);
+                phone.WaitFor(() => phone.Page is EULAPage);
                 phone.Do("toggle 1", "tap 2");
                 Assert.IsType<MainPageDetail>(phone.Page);
             }
@@ -78,7 +78,7 @@ namespace Brarenix.Mobile.BTReader.Tests
             Assert.Contains("Warehouse | Signal strength | (ic_ble_signal_poor)", rows[2]);
 
             phone.Ble.Readers[1].Rssi = -40;
-            phone.Wait(5.5);
+            phone.WaitFor(() => phone.Rows[0].Contains("Warehouse"));
             rows = phone.Rows;
             Assert.Equal(3, rows.Length);
             Assert.Contains("Warehouse | Signal strength | (ic_ble_signal_good)", rows[0]);
@@ -87,7 +87,7 @@ namespace Brarenix.Mobile.BTReader.Tests
             Assert.DoesNotContain("row:", phone.Screen);
             Assert.Contains($"[1] button: {Text("BluetoothSettings")}", phone.Screen);
             phone.Do("tap 1");
-            phone.Wait(5.5);
+            phone.WaitFor(() => phone.Screen.Contains("row: Warehouse"));
             Assert.Contains("row: Warehouse", phone.Screen);
         }
 
@@ -150,9 +150,7 @@ namespace Brarenix.Mobile.BTReader.Tests
             using var phone = new PhoneSession();
             var reader = phone.Ble.Readers[0];
             phone.OpenReader(reader);
-            phone.Do("tap 4");
-            phone.Wait(2.5);
-            var vm = (ReaderConfigurationViewModel)phone.Page.BindingContext;
+            var vm = phone.OpenConfiguration();
             Assert.True(vm.HasReaderConfiguration);
 
             vm.DecreaseTransmissionPowerCommand.Execute(null);
@@ -162,9 +160,8 @@ namespace Brarenix.Mobile.BTReader.Tests
             var stored = SetConfigurationCommandArgs.FromBytes(reader.Configuration);
             Assert.Equal(23, stored.TransmitionPower);
             Assert.Equal(TagMode.Multiple, stored.TagMode);
-            phone.Do("back", "tap 4");
-            phone.Wait(2.5);
-            Assert.Equal(23, ((ReaderConfigurationViewModel)phone.Page.BindingContext).TransmissionPower.SelectedValue);
+            phone.Do("back");
+            Assert.Equal(23, phone.OpenConfiguration().TransmissionPower.SelectedValue);
         }
 
         [Fact]
@@ -176,7 +173,7 @@ namespace Brarenix.Mobile.BTReader.Tests
             phone.Ble.MessageSent += (s, e) => received.Add(reader.Firmware.Count);
 
             vm.UpdateFirmwareReaderCommand.Execute(null);
-            phone.Wait(4);
+            phone.WaitFor(() => phone.Output.Contains(Text("FirmwareUpdated")));
 
             Assert.Equal(new[] { 2048, 4096, 5000 }, received);
             Assert.Equal(bytes, reader.Firmware);

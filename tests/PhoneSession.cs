@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Brarenix.Mobile.BTReader.Helpers;
 using Brarenix.Mobile.BTReader.Host;
+using Brarenix.Mobile.BTReader.ViewModels;
 using Brarenix.Mobile.Core.Bluetooth;
 using Brarenix.Mobile.Core.L10N;
 using Brarenix.Mobile.Core.Model;
@@ -70,12 +71,35 @@ namespace Brarenix.Mobile.BTReader.Tests
         public void Wait(double seconds) => this.Phone.Wait(TimeSpan.FromSeconds(seconds));
 
         /// <summary>
+        /// Lets the app run until the condition holds, for at most 15 s, then a little longer for its main-thread work.
+        /// </summary>
+        public void WaitFor(Func<bool> condition)
+        {
+            for (var waited = 0; waited < 150 && !condition(); waited++)
+            {
+                this.Wait(0.1);
+            }
+
+            this.Wait(0.3);
+        }
+
+        /// <summary>
         /// Taps the reader's row, verifies its password and waits for its settings.
         /// </summary>
         public void OpenReader(DebugReader reader, string password = null)
         {
             this.Do("tap " + this.NumberOf("row: " + (reader.Name ?? "Signal")), "type 1 " + (password ?? reader.Password.ToString()), "tap 2");
-            this.Wait(2.5);
+            this.WaitFor(() => !(this.Page?.BindingContext is ReaderSettingsViewModel settings) || settings.HasReaderSettings);
+        }
+
+        /// <summary>
+        /// Taps Configuration on the reader's settings and waits for the reader's configuration.
+        /// </summary>
+        public ReaderConfigurationViewModel OpenConfiguration()
+        {
+            this.Do("tap 4");
+            this.WaitFor(() => (this.Page?.BindingContext as ReaderConfigurationViewModel)?.HasReaderConfiguration == true);
+            return (ReaderConfigurationViewModel)this.Page.BindingContext;
         }
 
         public void Dispose()

@@ -42,7 +42,7 @@ namespace Brarenix.Mobile.BTReader.Tests
             var reader = phone.Ble.Readers[0];
             phone.Do("tap 1", $"type 1 {reader.Password}", "tap 2", "bt off");
 
-            phone.Wait(13);
+            phone.WaitFor(() => phone.Output.Contains(Text("LoadingError")));
 
             Assert.Contains($"[toast] success: {Text("LoadingError")}", phone.Output);
             Assert.Equal(6, LogsCacheHelper.GetLogs(1000).Count(e => e.Time >= started && e.Message == $"No reader answers at {reader.Address} - Type:1 Payload:"));
@@ -54,9 +54,7 @@ namespace Brarenix.Mobile.BTReader.Tests
         {
             using var phone = new PhoneSession();
             phone.OpenReader(phone.Ble.Readers[0]);
-            phone.Do("tap 4");
-            phone.Wait(2.5);
-            var vm = (ReaderConfigurationViewModel)phone.Page.BindingContext;
+            var vm = phone.OpenConfiguration();
 
             vm.TransmissionPower.SelectedValue = 27;
             vm.IncreaseTransmissionPowerCommand.Execute(null);
@@ -157,7 +155,7 @@ namespace Brarenix.Mobile.BTReader.Tests
 
             phone.Wait(9);
             Assert.DoesNotContain(Text("FirmwareUpdateTimeout"), phone.Output);
-            phone.Wait(2.5);
+            phone.WaitFor(() => phone.Output.Contains(Text("FirmwareUpdateTimeout")));
 
             Assert.Contains($"[toast] error: {Text("FirmwareUpdateTimeout")}", phone.Output);
             Assert.Empty(reader.Firmware);
@@ -176,7 +174,7 @@ namespace Brarenix.Mobile.BTReader.Tests
 
             phone.Wait(11);
             Assert.Contains("row: Warehouse", phone.Screen);
-            phone.Wait(10);
+            phone.WaitFor(() => phone.Rows.Length == 1);
 
             var rows = phone.Rows;
             Assert.Single(rows);
