@@ -230,7 +230,8 @@ namespace Brarenix.Mobile.BTReader.Tests
         public void HelpAndFeedback_ComposesAMailWithTheLogsWhenAsked()
         {
             using var phone = new PhoneSession();
-            phone.Navigation.PushAsync(new HelpPage());
+            phone.Do("menu", "tap 4");
+            Assert.IsType<HelpPage>(phone.Page);
             phone.Do("tap 1");
             Assert.Contains("[mail] Body: \n", phone.Output);
 
@@ -240,7 +241,7 @@ namespace Brarenix.Mobile.BTReader.Tests
         }
 
         [Fact]
-        public void Menu_OpensInfoSettingsAndAboutFromTheRoot()
+        public void Menu_OpensInfoSettingsAboutAndHelpFromTheRoot()
         {
             using var phone = new PhoneSession();
             phone.Do("menu");
@@ -250,8 +251,10 @@ namespace Brarenix.Mobile.BTReader.Tests
             phone.Do("menu", "tap 2");
             Assert.IsType<SettingsPage>(phone.Page);
             phone.Do("menu", "tap 3");
-
             Assert.IsType<AboutPage>(phone.Page);
+            phone.Do("menu", "tap 4");
+
+            Assert.IsType<HelpPage>(phone.Page);
             Assert.Equal(2, phone.Navigation.NavigationStack.Count);
         }
 

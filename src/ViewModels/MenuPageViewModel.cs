@@ -58,6 +58,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 				new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.Info),     typeof(InfoPage)),           	
                 new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.Settings), typeof(SettingsPage)),        	
                 new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.About),    typeof(AboutPage)),
+                new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.HelpAndFeedback), typeof(HelpPage)),
 			});
 
 			// Menu titles are resource keys, so every item refreshes its text when the language
