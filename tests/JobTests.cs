@@ -113,14 +113,17 @@ namespace Brarenix.Mobile.BTReader.Tests
             var started = DateTime.Now;
             using var phone = new PhoneSession();
             var reader = phone.Ble.Readers[0];
+            reader.Name = "Main Door of the North Wing";
+            phone.WaitFor(() => phone.Screen.Contains(reader.Name));
             phone.OpenReader(reader);
             var vm = (ReaderSettingsViewModel)phone.Page.BindingContext;
             Assert.Contains($"{reader.Address}\nType\nUHF-R1", phone.Screen);
             Assert.True(vm.EnableReaderConfiguration);
             Assert.False(vm.EnableReaderUpdateFirmware);
 
-            phone.Do("type 1   Front Door  ", "tap 2", "tap 6", "tap 7");
+            phone.Do("tap 2", "type 1   Front Door  ", "tap 2", "tap 6", "tap 7");
 
+            Assert.DoesNotContain("[exception]", phone.Output);
             Assert.Equal("Front Door", reader.Name);
             var logs = LogsCacheHelper.GetLogs(1000).Where(e => e.Time >= started).Select(e => e.Message).ToList();
             Assert.Contains($"Reader {reader.Address} (Front Door) identifies itself", logs);

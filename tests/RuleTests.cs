@@ -22,8 +22,10 @@ namespace Brarenix.Mobile.BTReader.Tests
         public void PasswordPage_TakesExactlyEightDigitsAndCancelGoesBack()
         {
             using var phone = new PhoneSession();
-            phone.Do("tap 1", "type 1 1234567");
+            phone.Do("tap 1", "type 1 1234567a");
             var vm = (PasswordSettingsViewModel)phone.Page.BindingContext;
+            Assert.Contains($"[2] button: {Text("VerifyPassword")} (disabled)", phone.Screen);
+            phone.Do("type 1 1234567");
             Assert.Contains($"[2] button: {Text("VerifyPassword")} (disabled)", phone.Screen);
 
             phone.Do("type 1 12345678", "type 1 123456789");
@@ -35,17 +37,27 @@ namespace Brarenix.Mobile.BTReader.Tests
         }
 
         [Fact]
-        public void ReaderSettings_ShowLoadingErrorAfterSixUnansweredRequests()
+        public void ReaderSettings_StopAskingWhenLeftAndShowLoadingErrorAfterSixUnansweredRequests()
         {
-            var started = DateTime.Now;
             using var phone = new PhoneSession();
             var reader = phone.Ble.Readers[0];
+            int Requests(DateTime since) => LogsCacheHelper.GetLogs(1000).Count(e => e.Time >= since && e.Message == $"No reader answers at {reader.Address} - Type:1 Payload:");
+            phone.Do("tap 1", $"type 1 {reader.Password}", "tap 2", "bt off", "back");
+            var left = DateTime.Now;
+            phone.Wait(2.5);
+            Assert.Equal(0, Requests(left));
+
+            phone.Do("bt on");
+            phone.WaitFor(() => phone.Rows.Length == 3);
+            var started = DateTime.Now;
             phone.Do("tap 1", $"type 1 {reader.Password}", "tap 2", "bt off");
 
+            phone.WaitFor(() => Requests(started) == 6);
+            Assert.DoesNotContain(Text("LoadingError"), phone.Output);
             phone.WaitFor(() => phone.Output.Contains(Text("LoadingError")));
 
             Assert.Contains($"[toast] success: {Text("LoadingError")}", phone.Output);
-            Assert.Equal(6, LogsCacheHelper.GetLogs(1000).Count(e => e.Time >= started && e.Message == $"No reader answers at {reader.Address} - Type:1 Payload:"));
+            Assert.Equal(6, Requests(started));
             Assert.False(((ReaderSettingsViewModel)phone.Page.BindingContext).HasReaderSettings);
         }
 
@@ -81,6 +93,11 @@ namespace Brarenix.Mobile.BTReader.Tests
 
             phone.Do("tap " + phone.NumberOf($"label: {Text("TagMode")}"));
             Assert.Contains($"[alert] {Text("TagMode")}: {Text("TagModeHelp")}", phone.Output);
+
+            phone.Ble.Readers[0].Configuration = new byte[3];
+            phone.Do("back", "tap 4");
+            phone.Wait(3);
+            Assert.Contains($"button: {Text("Update")} (disabled)", phone.Screen);
         }
 
         [Fact]

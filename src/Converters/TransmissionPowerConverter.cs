@@ -12,8 +12,8 @@ namespace Brarenix.Mobile.BTReader.Converters
 			var localization = LocalizationManager.Instance;
 
 			// The value must be a boxed byte, or the cast throws.
-			var txPower =(byte)value;
-			// This is byte arithmetic, so 30 gives "13", but values under 17 wrap: 16 gives "255".
+			int txPower =(byte)value;
+			// This is int arithmetic, so 30 gives "13" and 16 gives "-1".
 			txPower -= 17;
 			return $"{txPower}";
 		}

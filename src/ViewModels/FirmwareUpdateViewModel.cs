@@ -223,7 +223,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                         Vibration.Vibrate(500);
                     });
                 }
-                catch (TaskCanceledException)
+                catch (OperationCanceledException)
                 {
                 }
                 finally

@@ -24,6 +24,11 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 		private static ILogger Logger = LoggerFactory.CreateLogger("Logger");
 
 		const int PasswordLength = 8;
+
+		/// <summary>
+		/// Only the digits 0 to 9, which int.Parse reads, make up a password.
+		/// </summary>
+		private static bool IsDigit(char c) => c >= '0' && c <= '9';
 		#endregion Static properties
 
 		#region Finals
@@ -78,7 +83,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 					SetValue(ref currentPassword, value);
 				}
 				// Refreshed on every keystroke so the button enables only at exactly eight
-				// characters.
+				// digits.
 				EditPasswordCommand.ChangeCanExecute();
 			}
 		}
@@ -123,9 +128,9 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 			{
 				var canEdit = 
 					CanChangePassword
-						?    (!string.IsNullOrEmpty(CurrentPassword) && CurrentPassword.Length == PasswordLength) && 
-							 (!string.IsNullOrEmpty(NewPassword)     && NewPassword.Length     == PasswordLength) 
-						:    (!string.IsNullOrEmpty(CurrentPassword) && CurrentPassword.Length == PasswordLength);
+						?    (!string.IsNullOrEmpty(CurrentPassword) && CurrentPassword.Length == PasswordLength && CurrentPassword.All(IsDigit)) && 
+							 (!string.IsNullOrEmpty(NewPassword)     && NewPassword.Length     == PasswordLength && NewPassword.All(IsDigit)) 
+						:    (!string.IsNullOrEmpty(CurrentPassword) && CurrentPassword.Length == PasswordLength && CurrentPassword.All(IsDigit));
 				return canEdit;
 			}));
 

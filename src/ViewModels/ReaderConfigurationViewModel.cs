@@ -323,6 +323,13 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                 // when retries reaches 6, about 14 s after start.
                 while (this.HasReaderConfiguration == false)
                 {
+                    await Task.Delay(2000);
+
+                    // Checked again after the wait so no extra request is sent when the answer
+                    // arrived during the delay or the page was left.
+                    if (this.HasReaderConfiguration || !this.IsActive)
+                        return;
+
                     if (retries > 5)
                     {
                         MainThread.BeginInvokeOnMainThread(() =>
@@ -332,13 +339,6 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                         });
                         return;
                     }
-
-                    await Task.Delay(2000);
-
-                    // Checked again after the wait so no extra request is sent when the answer
-                    // arrived during the delay.
-                    if (this.HasReaderConfiguration)
-                        return;
 
                     this.GetReaderSettings();
                     retries++;
@@ -395,6 +395,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             this.OutputInterval.Reset();
             this.OSDPAddress.Reset();
             this.ReadTrigger.Reset();
+            this.StartingAddress.Reset();
             this.MultimodeTimingInterval.Reset();
             this.TimingIntervalViewModel.Reset();
 
@@ -460,8 +461,8 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             if ((byte)msg.MessageType != 10)
                 return;
 
-            // Set before parsing so the retry loop stops even when FromBytes throws; in that case
-            // the fields keep their previous values.
+            // Set before parsing so the retry loop stops; when FromBytes throws, it is cleared again
+            // so the loop asks once more and the fields keep their previous values.
             this.HasReaderConfiguration = true;
 
             MainThread.BeginInvokeOnMainThread(() =>
@@ -478,9 +479,10 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                 catch (Exception ex)
                 {
                     Logger.Error(ex, member: nameof(BleService_MessageRecieved));
+                    this.HasReaderConfiguration = false;
+                    return;
                 }
-                // Shown whenever a type 10 message arrives, including when parsing failed and was
-                // only logged.
+                // Shown only when the configuration was parsed.
                 CoreServicesHelper.Get<IToastNotifier>().ShowSuccessWithStatus(LocalizedStrings["ConfigurationConfirmed"], 1000);
                 Vibration.Vibrate(500);
             });

@@ -93,7 +93,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
         public ICommand RenameReaderCommand => this.renameReaderCommand ??= new Command(() =>
         {
             // Trimming writes back through the setter, so the name sent matches the name shown.
-            this.ReaderName = this.ReaderName.Trim();
+            this.ReaderName = this.ReaderName?.Trim();
             var command = new RenameCommand(this.ReaderName);
             this.ExecuteReaderCommand(command);
         });
@@ -244,7 +244,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             this.DialogService = DependencyService.Get<IDialogService>();
 
             // This makes at most six settings requests, each after a 2-second wait. When the sixth
-            // gets no reply, the loop shows the error and stops.
+            // gets no reply within another 2 seconds, the loop shows the error and stops.
             _ = Task.Run(async () =>
             {
                 MainThread.BeginInvokeOnMainThread(() =>
@@ -255,6 +255,14 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                 int retries = 0;
                 while (!this.HasReaderSettings)
                 {
+                    await Task.Delay(2000);
+                    // Checking again after the wait avoids sending another request when a reply
+                    // arrived during the delay or the page was left.
+                    if (this.HasReaderSettings || !this.IsActive)
+                    {
+                        return;
+                    }
+
                     if (retries > 5)
                     {
                         MainThread.BeginInvokeOnMainThread(() =>
@@ -262,14 +270,6 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                             CoreServicesHelper.Get<IToastNotifier>().ShowSuccessWithStatus(LocalizedStrings["LoadingError"], 1000);
                             Vibration.Vibrate(500);
                         });
-                        return;
-                    }
-
-                    await Task.Delay(2000);
-                    // Checking again after the wait avoids sending another request when a reply
-                    // arrived during the delay.
-                    if (this.HasReaderSettings)
-                    {
                         return;
                     }
 
