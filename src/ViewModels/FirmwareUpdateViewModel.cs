@@ -273,8 +273,8 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             BleService.MessageSent -= BleService_MessageSent;
             Logger.Debug($"Got response - {e.Message?.MessageType}");
 
-            // Only message type 121 marks the fragment as accepted.
-            if (e.Message.MessageType != 121)
+            // Only the reader's acknowledgement marks the fragment as accepted.
+            if (e.Message.MessageType != BleMessageTypes.Acknowledgement)
                 return;
 
             IsReadyForNextRequest = true;

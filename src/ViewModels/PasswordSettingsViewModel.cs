@@ -37,7 +37,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 		/// Reader protocol message type answering an edit-password command; all other messages are
 		/// ignored.
 		/// </summary>
-		private const int EditPasswordMessageType = 17;
+		private const int EditPasswordMessageType = BleMessageTypes.EditPassword;
 		private const int ProcessedResult = 1;
 
 		#endregion Finals

@@ -144,8 +144,8 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             var args = this.GetConfigurationUIArgs();
             var command = new SetConfigurationCommand(args);
             // Compared with the type of the next sent message to decide whether the confirmation
-            // toast appears; GetReaderSettings sets 10 instead.
-            ExpectedResponse = 121;
+            // toast appears; GetReaderSettings expects the configuration instead.
+            ExpectedResponse = BleMessageTypes.Acknowledgement;
             this.ExecuteReaderCommand(command);
         }));
 
@@ -419,7 +419,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             // handler that is not attached does nothing.
             this.BleService.MessageRecieved -= this.BleService_MessageRecieved;
             this.BleService.MessageRecieved += this.BleService_MessageRecieved;
-            ExpectedResponse = 10;
+            ExpectedResponse = BleMessageTypes.Configuration;
             this.ExecuteReaderCommand(command);
         }
 
@@ -442,7 +442,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             // Removed before the type check, so only the first sent message after each command is
             // compared with ExpectedResponse.
             BleService.MessageSent -= this.BleService_MessageSent;
-            if ((byte)e.Message.MessageType != ExpectedResponse)
+            if (e.Message.MessageType != ExpectedResponse)
                 return ;
 
             MainThread.BeginInvokeOnMainThread(() =>
@@ -458,7 +458,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             // still ends listening; only the next GetReaderSettings call subscribes it again.
             this.BleService.MessageRecieved -= this.BleService_MessageRecieved;
             var msg = e.Message;
-            if ((byte)msg.MessageType != 10)
+            if (msg.MessageType != BleMessageTypes.Configuration)
                 return;
 
             // Set before parsing so the retry loop stops; when FromBytes throws, it is cleared again
