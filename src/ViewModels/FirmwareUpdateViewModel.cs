@@ -167,7 +167,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                     {
                         ct.ThrowIfCancellationRequested();
 
-                        var tmpArray = fileArray.Take(2048);
+                        var fragment = fileArray.Take(2048);
                         fileArray = fileArray.Skip(2048);
 
                         // Set before sending, so the first of 3 fragments shows 1/3 ≈ 0.333.
@@ -178,7 +178,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                         IsReadyForNextRequest = false;
 
                         FragmentsProgress = $"Updating #{fragmentIndex}/{fragmentsCount}";
-                        var command = new UpdateFirmwareCommand(tmpArray.ToArray());
+                        var command = new UpdateFirmwareCommand(fragment.ToArray());
                         ExecuteReaderCommand(command);
 
                         Logger.Debug($"fragment #{fragmentIndex}/{fragmentsCount} sent, waiting for ACK...");

@@ -144,7 +144,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             var args = this.GetConfigurationUIArgs();
             var command = new SetConfigurationCommand(args);
             // Compared with the type of the next sent message to decide whether the confirmation
-            // toast appears; GetReaderSettings expects the configuration instead.
+            // toast appears; GetReaderConfiguration expects the configuration instead.
             ExpectedResponse = BleMessageTypes.Acknowledgement;
             this.ExecuteReaderCommand(command);
         }));
@@ -340,7 +340,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
                         return;
                     }
 
-                    this.GetReaderSettings();
+                    this.GetReaderConfiguration();
                     retries++;
                 }
             });
@@ -412,7 +412,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 
         private byte ExpectedResponse { get; set; }
 
-        private void GetReaderSettings()
+        private void GetReaderConfiguration()
         {
             var command = new GetConfigurationCommand();
             // Removing first keeps a single subscription however many retries run; removing a
@@ -455,7 +455,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
         private void BleService_MessageRecieved(object sender, BleProtocolMessageEventArgs e)
         {
             // The handler removes itself before checking the type, so a message of any other type
-            // still ends listening; only the next GetReaderSettings call subscribes it again.
+            // still ends listening; only the next GetReaderConfiguration call subscribes it again.
             this.BleService.MessageRecieved -= this.BleService_MessageRecieved;
             var msg = e.Message;
             if (msg.MessageType != BleMessageTypes.Configuration)
