@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using Brarenix.Mobile.Core.L10N;
 using Xamarin.Forms;
 
 namespace Brarenix.Mobile.BTReader.Converters
@@ -9,8 +8,6 @@ namespace Brarenix.Mobile.BTReader.Converters
 	{
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			var localization = LocalizationManager.Instance;
-
 			// The value must be a boxed byte, or the cast throws.
 			int txPower =(byte)value;
 			// This is int arithmetic, so 30 gives "13" and 16 gives "-1".

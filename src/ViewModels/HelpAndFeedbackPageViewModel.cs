@@ -63,7 +63,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
            }
 
             //Send the email
-            Xamarin.Essentials.Email.ComposeAsync(msg);
+            Email.ComposeAsync(msg);
         }));
         #endregion
         #region Ctor

@@ -330,7 +330,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 						// enumerating the live query would change the collection under it.
 						foreach (var o in outdated.ToArray())
 						{
-							var removed = FoundDevices.Remove(o);
+							FoundDevices.Remove(o);
 						}
 					}
 					IsSearchingForDevicesVisible = !FoundDevices.Any();

@@ -55,10 +55,10 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 
 			MenuItems = new ObservableCollection<MainPageMenuItem>(new[]
 			{
-				new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.Info),     typeof(InfoPage)),           	
-                new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.Settings), typeof(SettingsPage)),        	
-                new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.About),    typeof(AboutPage)),
-                new MainPageMenuItem(nameof(Brarenix.Mobile.BTReader.Resources.AppResources.HelpAndFeedback), typeof(HelpPage)),
+				new MainPageMenuItem(nameof(AppResources.Info),     typeof(InfoPage)),           	
+                new MainPageMenuItem(nameof(AppResources.Settings), typeof(SettingsPage)),        	
+                new MainPageMenuItem(nameof(AppResources.About),    typeof(AboutPage)),
+                new MainPageMenuItem(nameof(AppResources.HelpAndFeedback), typeof(HelpPage)),
 			});
 
 			// Menu titles are resource keys, so every item refreshes its text when the language

@@ -126,12 +126,10 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 				reader.Execute();
 			}, () =>
 			{
-				var canEdit = 
-					CanChangePassword
+				return CanChangePassword
 						?    (!string.IsNullOrEmpty(CurrentPassword) && CurrentPassword.Length == PasswordLength && CurrentPassword.All(IsDigit)) && 
 							 (!string.IsNullOrEmpty(NewPassword)     && NewPassword.Length     == PasswordLength && NewPassword.All(IsDigit)) 
 						:    (!string.IsNullOrEmpty(CurrentPassword) && CurrentPassword.Length == PasswordLength && CurrentPassword.All(IsDigit));
-				return canEdit;
 			}));
 
 		public ICommand CancelCommand => cancelCommand ?? (cancelCommand = 
@@ -181,8 +179,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 		private void BleService_MessageRecieved(object sender, BleProtocolMessageEventArgs e)
 		{
 			var message = e.Message;
-			var messageTypeId = message?.MessageType;
-			if (messageTypeId != EditPasswordMessageType)
+			if (message?.MessageType != EditPasswordMessageType)
 			{
 				return;
 			}

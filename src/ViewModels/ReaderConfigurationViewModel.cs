@@ -306,8 +306,6 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             // the screen is filled even if loading fails.
             this.Reload();
 
-            this.BleService = DependencyService.Get<IBleService>();
-
             _ = Task.Run(async () =>
             {
                 MainThread.BeginInvokeOnMainThread(() =>
@@ -505,10 +503,9 @@ namespace Brarenix.Mobile.BTReader.ViewModels
             if (string.IsNullOrEmpty(helpKey))
                 return;
 
-            string helpDescription = string.Empty;
             // Keys not in HelpDictionary show nothing; the title is the localized key and the body
             // the localized help text.
-            if (this.HelpDictionary.TryGetValue(helpKey, out helpDescription))
+            if (this.HelpDictionary.TryGetValue(helpKey, out var helpDescription))
             {
                 MainThread.BeginInvokeOnMainThread(async () =>
                 {

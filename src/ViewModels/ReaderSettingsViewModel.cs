@@ -118,7 +118,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 
         public ICommand EditPasswordReaderCommand => this.editPasswordReaderCommand ??= new Command(async () =>
         {
-            var dialogService = Xamarin.Forms.DependencyService.Get<IDialogService>();
+            var dialogService = DependencyService.Get<IDialogService>();
             var page = new Brarenix.Mobile.BTReader.Views.PasswordSettingsPage();
             var vm = new PasswordSettingsViewModel(this.reader, true);
             page.BindingContext = vm;
@@ -136,7 +136,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 
         public ICommand UpdateConfigurationReaderCommand => this.updateConfigurationReaderCommand ??= new Command(async () =>
         {
-            var dialogService = Xamarin.Forms.DependencyService.Get<IDialogService>();
+            var dialogService = DependencyService.Get<IDialogService>();
             var page = new Brarenix.Mobile.BTReader.Views.ReaderConfigurationPage();
             var vm = new ReaderConfigurationViewModel(reader);
             page.BindingContext = vm;
@@ -147,7 +147,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 
         public ICommand UpdateFirmwareReaderCommand => this.updateFirmwareReaderCommand ??= new Command(async () =>
         {
-            var dialogService = Xamarin.Forms.DependencyService.Get<IDialogService>();
+            var dialogService = DependencyService.Get<IDialogService>();
             var page = new Brarenix.Mobile.BTReader.Views.FirmwareUpdatePage();
             var vm = new FirmwareUpdateViewModel(reader);
             page.BindingContext = vm;
