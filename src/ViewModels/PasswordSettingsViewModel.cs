@@ -26,9 +26,9 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 		const int PasswordLength = 8;
 
 		/// <summary>
-		/// Only the digits 0 to 9, which int.Parse reads, make up a password.
+		/// A password is exactly eight of the digits 0 to 9, which int.Parse reads.
 		/// </summary>
-		private static bool IsDigit(char c) => c >= '0' && c <= '9';
+		private static bool IsPassword(string value) => value?.Length == PasswordLength && value.All(c => c >= '0' && c <= '9');
 		#endregion Static properties
 
 		#region Finals
@@ -126,10 +126,7 @@ namespace Brarenix.Mobile.BTReader.ViewModels
 				reader.Execute();
 			}, () =>
 			{
-				return CanChangePassword
-						?    (!string.IsNullOrEmpty(CurrentPassword) && CurrentPassword.Length == PasswordLength && CurrentPassword.All(IsDigit)) && 
-							 (!string.IsNullOrEmpty(NewPassword)     && NewPassword.Length     == PasswordLength && NewPassword.All(IsDigit)) 
-						:    (!string.IsNullOrEmpty(CurrentPassword) && CurrentPassword.Length == PasswordLength && CurrentPassword.All(IsDigit));
+				return IsPassword(CurrentPassword) && (!CanChangePassword || IsPassword(NewPassword));
 			}));
 
 		public ICommand CancelCommand => cancelCommand ?? (cancelCommand = 
